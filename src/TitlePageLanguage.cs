@@ -82,6 +82,16 @@ public class TitlePageLanguage : MonoBehaviour {
         SwitchLanguage();
     }
 
+    /// <summary>
+    /// Saves LanguageNo as the first line of the settings file, which the title and the stages
+    /// read, then relabels the title.
+    /// </summary>
+    public void SaveClick()
+    {
+        System.IO.File.WriteAllText(Application.persistentDataPath + "/SettingFile.txt", LanguageNo.ToString());
+        LanguageUpdate();
+    }
+
     void SwitchLanguage()
     {
         switch (LanguageNo)

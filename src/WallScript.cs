@@ -10,6 +10,7 @@ public class WallScript : MonoBehaviour
 
     void Start()
     {
+        InvokeRepeating("Spawn", SpawnTime, SpawnTime);
     }
 
     void Spawn()

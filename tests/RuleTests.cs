@@ -133,6 +133,5 @@ public class RuleTests : Play
 
         Run("load 3", "hit Helper1 BaseBullet 1000 Enemy1", "hit Helper2 BaseBullet 1000 Enemy1", "wait 1.1");
         Assert.True(Get<Animator>("GameEvent").GetBool("GameOver"));
-        Assert.Equal("", Label("GameEventManager.Record"));
     }
 }

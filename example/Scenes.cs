@@ -34,7 +34,7 @@ public static class Scenes
         Scene(2, "Survivor", () =>
         {
             Stage();
-            Attach<ButtonScript>(new GameObject("Buttons"));
+            StageButtons();
             EnemyManager Enemies = Attach<EnemyManager>(new GameObject("EnemyManager"));
             Enemies.Enemy = Enemy(Engine.Prefab("Enemy"), 1, 0);
             Enemies.SpawnTime = 5.0f;
@@ -52,7 +52,7 @@ public static class Scenes
         Scene(3, "Occupant", () =>
         {
             Stage();
-            Attach<ButtonScript>(new GameObject("Buttons"));
+            StageButtons();
             Enemy(new GameObject("Enemy1"), 5, 2);
             Enemy(new GameObject("Enemy2"), 5, 2);
             Helper("Helper1");
@@ -117,6 +117,17 @@ public static class Scenes
         Attach<SaveManager>(Events.saveSystem);
         Events.Joystick = new GameObject("Joystick");
         Attach<Image>(Events.Joystick);
+    }
+
+    /// <summary>
+    /// The stages' buttons, whose pop-ups share the GameEvent animator with the game's own.
+    /// </summary>
+    private static void StageButtons()
+    {
+        ButtonScript Buttons = Attach<ButtonScript>(new GameObject("Buttons"));
+        Buttons.Canvas = GameObject.Find("GameEvent");
+        Buttons.GameController = new GameObject("GameController");
+        Buttons.UpgradeBoard = Hidden("UpgradeBoard");
     }
 
     private static GameObject Enemy(GameObject Enemy, int Level, int MaxHp)

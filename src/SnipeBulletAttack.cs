@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// One of the player's weapons; Button_Tut switches them with enabled.
+/// One of the player's weapons; ButtonScript and Button_Tut switch them with enabled.
 /// </summary>
 public class SnipeBulletAttack : MonoBehaviour
 {

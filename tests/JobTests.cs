@@ -1,4 +1,5 @@
 using System.IO;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -103,16 +104,6 @@ public class JobTests : Play
         Assert.Equal("Tutorial", Application.loadedLevelName);
         Run("click Buttons EndGame");
         Assert.Equal("Title", Application.loadedLevelName);
-
-        Run("load 3");
-        GameObject Enemy = Find("Enemy1");
-        GameObject Copy = new GameObject("Copy");
-        Copy.SetActive(false);
-        Button_Tut Buttons = Copy.AddComponent<Button_Tut>();
-        Buttons.GameController = Buttons.Canvas = new GameObject("Menu");
-        Copy.SetActive(true);
-        Run("click Copy Replay");
-        Assert.NotSame(Enemy, Find("Enemy1"));
     }
 
     [Fact]
@@ -315,6 +306,43 @@ public class JobTests : Play
         Assert.Equal(2, SharedFunction.LayerSeach(8).Length);
         Assert.Equal(3, SharedFunction.LayerSeach(9).Length);
         Assert.Null(SharedFunction.LayerSeach(7));
+    }
+
+    [Fact]
+    public void StageButtonsBuyStatsPauseEvolveAndReplay()
+    {
+        Run("load 2", "click Buttons Upgrade");
+        Assert.True(ButtonScript.Pause);
+        PlayerUpgrade Upgrade = Get<PlayerUpgrade>("Player");
+        Upgrade.UpgradePoints = 12;
+        Run(Enumerable.Repeat("click Buttons AddDefence", 11).ToArray());
+        Run("wait 0.1");
+        Assert.Equal("Defence: 10", Label("PlayerUpgrade.DefenceDisplay"));
+        Assert.Equal(2, Upgrade.UpgradePoints);
+        Run("click Buttons ResumeGame");
+        Assert.Null(Find("UpgradeBoard"));
+        Assert.False(ButtonScript.Pause);
+        Run("click Buttons PauseGame");
+        Assert.NotNull(Find("GameController"));
+        Assert.True(ButtonScript.Pause);
+        Run("click Buttons ResumeGame");
+        Assert.Null(Find("GameController"));
+
+        Upgrade.TakeExperience(13500);
+        Run("wait 1", "click Buttons Track");
+        Assert.False(Upgrade.EvolutionBoard.activeSelf);
+        Assert.True(Get<TrackBulletAttack>("Player").enabled);
+        Assert.False(Get<BaseBulletAttack>("Player").enabled);
+
+        Run("wait 5", "hit Player BaseBullet 1000 Enemy(Clone)", "wait 0.2", "click Buttons Continue");
+        Assert.True(Get<Animator>("GameEvent").GetBool("Continue"));
+        GameObject Player = Find("Player");
+        Run("click Buttons Replay");
+        Assert.Equal("Survivor", Application.loadedLevelName);
+        Assert.NotSame(Player, Find("Player"));
+        Assert.False(ButtonScript.Pause);
+        Run("click Buttons EndGame");
+        Assert.Equal("Title", Application.loadedLevelName);
     }
 
     [Fact]

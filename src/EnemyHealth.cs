@@ -85,10 +85,9 @@ public class EnemyHealth : MonoBehaviour
 		FullRepairTimer = 0.0f;
 		if (!DefenceUp)
 		{
-			// Defence takes 5 per point off each hit, with at least 5 damage when defence is
-			// higher. Example: Defence 3 and a 40-damage bullet gives 25, a 10-damage bullet gives
-			// 5. When the damage exactly equals Defence*5, the hit deals 0.
-			if (EnemyUpgrade.Defence*5 > amount) 
+			// Defence takes 5 per point off each hit, with at least 5 damage. Example: Defence 3
+			// and a 40-damage bullet gives 25, a 10-damage bullet gives 5.
+			if (amount - (EnemyUpgrade.Defence*5) < 5) 
 			{
 				CurrectHp -= 5;//Give him a least damage
 			} 

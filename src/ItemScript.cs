@@ -34,6 +34,7 @@ public class ItemScript : MonoBehaviour
             if (Target == null)
             {
                 Destroy(gameObject);
+                return;
             }
 
             // When the timer expires, the flag matching the holder's tag and the item type is

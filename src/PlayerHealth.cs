@@ -154,7 +154,7 @@ public class PlayerHealth : MonoBehaviour
         if (!DefenceUp)
         {
             Damaged = true;
-            if (PlayerUpgrade.Defence * 5 > amount)
+            if (amount - PlayerUpgrade.Defence * 5 < 5)
             {
                 CurrectHp -= 5;
             }

@@ -83,9 +83,9 @@ public class PlayerUpgrade : MonoBehaviour
 
         }
 
-        // Level 70 is the cap. The last requirement before it is 69 * 300 = 20700, displayed here
-        // as the fixed text 21K.
-        if(Level == 70 && Experience >= 210000)
+        // Level 70 is the cap: experience no longer grows there, so the bar shows the fixed text
+        // 21K/21K.
+        if(Level == 70)
         {
             ExperienceDisplay.text = LanguageManager.Language[5] + "21K/21K";
         }
@@ -164,6 +164,7 @@ public class PlayerUpgrade : MonoBehaviour
         Score = 0;
         Experience = 0;
         ExpForUpgrade = Level * 300;
+        ExperienceSlider.maxValue = ExpForUpgrade;
         LevelDisplay.text = LanguageManager.Language[3] + Level;
     }
 }

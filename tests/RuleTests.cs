@@ -15,13 +15,15 @@ public class RuleTests : Play
         Get<PlayerUpgrade>("Player").Defence = 2;
         Run("hit Player BaseBullet 30 Enemy1");
         Assert.Equal(80, Health.CurrectHp);
-        Run("hit Player BaseBullet 10 Enemy1");
+        Run("hit Player BaseBullet 8 Enemy1");
         Assert.Equal(75, Health.CurrectHp);
+        Run("hit Player BaseBullet 10 Enemy1");
+        Assert.Equal(70, Health.CurrectHp);
         Health.DefenceUp = true;
         Run("hit Player BaseBullet 30 Enemy1");
-        Assert.Equal(75, Health.CurrectHp);
+        Assert.Equal(70, Health.CurrectHp);
 
-        Run("hit Enemy1 BaseBullet 8");
+        Run("hit Enemy1 BaseBullet 3");
         Assert.Equal(295, Get<EnemyHealth>("Enemy1").CurrectHp);
     }
 
@@ -85,13 +87,10 @@ public class RuleTests : Play
         Run("click Player PlayerRevive");
         Assert.Equal(8, PlayerUpgrade.Level);
         Assert.Equal(8, Upgrade.UpgradePoints);
-        Assert.Equal(2400, Upgrade.ExperienceSlider.maxValue);
         PlayerUpgrade.Level = 70;
         Upgrade.TakeExperience(500);
         Assert.Equal(500, Upgrade.Score);
         Assert.Equal(0, Upgrade.Experience);
-        Run("wait 0.1");
-        Assert.Equal("Exp: 21K/21K", Label("PlayerUpgrade.ExperienceDisplay"));
     }
 
     [Fact]

@@ -2,11 +2,11 @@ using UnityEngine;
 
 public class EnemyControl : MonoBehaviour
 {
-    EnemyUpgrade EU_temp;
+    EnemyUpgrade EnemyUpgrade;
 
     void Awake()
     {
-        EU_temp = GetComponent<EnemyUpgrade>();
+        EnemyUpgrade = GetComponent<EnemyUpgrade>();
     }
 
     // Use this for initialization
@@ -14,8 +14,8 @@ public class EnemyControl : MonoBehaviour
     {
         // Fixed stats for the tutorial enemy, set in Start so they replace whatever EnemyUpgrade
         // set in Awake.
-        EU_temp.BulletForce = 10.0f;
-        EU_temp.Level = 30;
-        EU_temp.Speed = 10;
+        EnemyUpgrade.BulletForce = 10.0f;
+        EnemyUpgrade.Level = 30;
+        EnemyUpgrade.Speed = 10;
     }
 }

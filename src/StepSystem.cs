@@ -27,8 +27,8 @@ public class StepSystem : MonoBehaviour
     public Text Mission;
     public Text MissionText;
 
-    PlayerUpgrade PU_temp;
-    PlayerHealth PH_temp;
+    PlayerUpgrade PlayerUpgrade;
+    PlayerHealth PlayerHealth;
     public GameObject Enemy;
 
     void Awake()
@@ -42,8 +42,8 @@ public class StepSystem : MonoBehaviour
         // Polls every 0.5 s rather than every frame, so step changes show up with up to half a
         // second of delay.
         InvokeRepeating("StepUpdate", 0.0f, 0.5f);
-        PU_temp = GameObject.FindGameObjectWithTag("Player").GetComponent<PlayerUpgrade>();
-        PH_temp = GameObject.FindGameObjectWithTag("Player").GetComponent<PlayerHealth>();
+        PlayerUpgrade = GameObject.FindGameObjectWithTag("Player").GetComponent<PlayerUpgrade>();
+        PlayerHealth = GameObject.FindGameObjectWithTag("Player").GetComponent<PlayerHealth>();
         Mission.text = LanguageManager.Tut_Language[0];
         MissionText.text = string.Empty;
     }
@@ -73,7 +73,7 @@ public class StepSystem : MonoBehaviour
                 MissionText.text = LanguageManager.Tut_Language[3];
                 Arrow3.SetActive(false);
                 Arrow4.SetActive(true);
-                if (PU_temp.Attack == 3)
+                if (PlayerUpgrade.Attack == 3)
                 {
                     step = 4;
                     Arrow4.SetActive(false);
@@ -94,8 +94,8 @@ public class StepSystem : MonoBehaviour
                     step = 6;
                 // Keeps the player alive during the fight: whenever HP drops below 30 it is raised
                 // to 50.
-                if (PH_temp.CurrectHp < 30)
-                    PH_temp.CurrectHp = 50;
+                if (PlayerHealth.CurrectHp < 30)
+                    PlayerHealth.CurrectHp = 50;
                 break;
             case 6:
                 MissionText.text = LanguageManager.Tut_Language[6];
@@ -104,8 +104,8 @@ public class StepSystem : MonoBehaviour
                     Item2.SetActive(true);
                     // Keeps HP under full so the healing item still matters; a full bar is pulled
                     // back down to 50 until the item is gone.
-                    if (PH_temp.CurrectHp >= 100)
-                        PH_temp.CurrectHp = 50;
+                    if (PlayerHealth.CurrectHp >= 100)
+                        PlayerHealth.CurrectHp = 50;
                 }
                 else
                     step = 7;

@@ -216,8 +216,6 @@ public class GameEventManager : MonoBehaviour
         int Minute = (int)time / 60;
         int Second = (int)time % 60;
 
-        string strTime = Minute.ToString("00") + ":" + Second.ToString("00");
-
-        return strTime;
+        return Minute.ToString("00") + ":" + Second.ToString("00");
     }
 }

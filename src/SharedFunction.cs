@@ -27,7 +27,6 @@ public class SharedFunction : MonoBehaviour
     /// </summary>
     public static GameObject[] LayerSeach(int layer)
     {
-        GameObject[] GoList;
         List<GameObject> dataList = new List<GameObject>();
 
         switch (layer)
@@ -35,16 +34,14 @@ public class SharedFunction : MonoBehaviour
             case 8:
                 foreach (var tag in Layer8Tags)
                 {
-                    GoList = GameObject.FindGameObjectsWithTag(tag);
-                    dataList.AddRange(GoList);
+                    dataList.AddRange(GameObject.FindGameObjectsWithTag(tag));
                 }
                 break;
 
             case 9:
                 foreach (var tag in Layer9Tags)
                 {
-                    GoList = GameObject.FindGameObjectsWithTag(tag);
-                    dataList.AddRange(GoList);
+                    dataList.AddRange(GameObject.FindGameObjectsWithTag(tag));
                 }
                 break;
             default:

@@ -4,9 +4,10 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// One short test a job of JOBS.md, through the example's scenes.
+/// One short test for each thing the game offers a player or a caller, through the example's
+/// scenes.
 /// </summary>
-public class JobTests : Play
+public class FeatureTests : Play
 {
     [Fact]
     public void StartUpLoadsTheRecordsAndOpensTheTitle()
